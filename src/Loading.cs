@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Script of the Loading scene: loads the scene that levelName names.
+/// </summary>
+public class Loading : MonoBehaviour {
+	public static string levelName;
+
+	void Start () {
+		Application.LoadLevel(levelName);
+	}
+}
