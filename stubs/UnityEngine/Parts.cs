@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static readonly List<string> drawn = new List<string>();
 
 		public static void Label(Rect position, string text, GUIStyle style) { drawn.Add($"Label \"{text}\" {position}"); }
-		public static void Box(Rect position, Texture image, GUIStyle style) { drawn.Add($"Box {image} {position}"); }
+		public static void Box(Rect position, Texture image, GUIStyle style) { drawn.Add($"Box {(image ? image.name : "none")} {position}"); }
 
 		public static bool Button(Rect position, object content, GUIStyle style)
 		{
