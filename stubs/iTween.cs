@@ -77,7 +77,7 @@ public class iTween : MonoBehaviour
 	static void Fade(Transform t, float alpha)
 	{
 		if (t.renderer)
-			t.renderer.material.color = new Color(t.renderer.material.color.r, t.renderer.material.color.g, t.renderer.material.color.b, alpha);
+			t.renderer.material.color.a = alpha;
 		foreach (Transform child in t)
 			Fade(child, alpha);
 	}
