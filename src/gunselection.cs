@@ -138,8 +138,8 @@ public class gunselection : MonoBehaviour {
 
 		// The first fade has zero time, so gun 1 is hidden right away; the second fades it in over
 		// 0.5 s after a 0.5 s delay.
-		iTween.FadeTo(gunobj1.gameObject, iTween.Hash("alpha", 0,"time", 0,"delay",0,"easetype", "easeincubic"));
-		iTween.FadeTo(gunobj1.gameObject, iTween.Hash("alpha", 1,"time", .5 ,"delay", .5,"easetype", "easeincubic"));
+		iTween.FadeTo(gunobj1, iTween.Hash("alpha", 0,"time", 0,"delay",0,"easetype", "easeincubic"));
+		iTween.FadeTo(gunobj1, iTween.Hash("alpha", 1,"time", .5 ,"delay", .5,"easetype", "easeincubic"));
 
 		gunname.texture=Resources.Load("gun11") as Texture2D;
 		gundetails.texture=Resources.Load("gun11details") as Texture2D;
@@ -180,7 +180,7 @@ public class gunselection : MonoBehaviour {
 	private void clickcontrol(Vector2 pos)
 	{
 		print(" hi");
-		if(returnbutton.guiTexture.GetScreenRect().Contains(pos))
+		if(returnbutton.GetScreenRect().Contains(pos))
 		{
 			moneytext.gameObject.SetActive(false);
 		}
@@ -269,7 +269,7 @@ public class gunselection : MonoBehaviour {
 		
 		foreach (Transform t in Guns.transform) 
 		{
-			t.transform.localEulerAngles = new Vector3 (0, 0, 0);
+			t.localEulerAngles = new Vector3 (0, 0, 0);
 		}		
 		
 		if(selectedgun=="vehicle2")
@@ -359,7 +359,7 @@ public class gunselection : MonoBehaviour {
 		
 		foreach (Transform t in Guns.transform) 
 		{
-			t.transform.localEulerAngles = new Vector3 (0, 0, 0);
+			t.localEulerAngles = new Vector3 (0, 0, 0);
 			
 			
 		}

@@ -7,8 +7,8 @@ public class levelselanim : MonoBehaviour {
 	public GameObject title,home;
 	// Use this for initialization
 	void Start () {
-		iTween.ScaleFrom(title.gameObject, iTween.Hash("x", 0, "y", 0,"delay",.4 ,"easetype", iTween.EaseType.spring));
-		iTween.MoveFrom(home.gameObject, iTween.Hash("x", -1500, "delay",.9 ,"easetype", iTween.EaseType.spring));
+		iTween.ScaleFrom(title, iTween.Hash("x", 0, "y", 0,"delay",.4 ,"easetype", iTween.EaseType.spring));
+		iTween.MoveFrom(home, iTween.Hash("x", -1500, "delay",.9 ,"easetype", iTween.EaseType.spring));
 	}
 	
 	// Update is called once per frame

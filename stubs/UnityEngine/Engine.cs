@@ -60,7 +60,6 @@ namespace UnityEngine
 		internal bool kept;
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name)
 		{
@@ -129,7 +128,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 	}
