@@ -377,18 +377,16 @@ public class gunselection : MonoBehaviour {
 		}
 		else
 		{
-			Loading.levelName = string.Empty+levelselection.selectedlevel;
+			Loading.levelName = levelselection.selectedlevel;
 			Application.LoadLevel("Loading");
 		}
 	}
 	
 	private void OnGUI()
 	{
-		// Integer division by 35 gives a whole number, so Parse of ToString works; at 1280 px wide
-		// the font is 36.
-		float k=Screen.width/35;
 		textStyle.padding = new RectOffset(0, 0, 0, 0);
-		textStyle.fontSize=int.Parse(k.ToString());
+		// At 1280 px wide the font is 36.
+		textStyle.fontSize=Screen.width/35;
 		textStyle.normal.textColor=Color.white;
 		
 		textStyle.font=scoreFont;
@@ -422,7 +420,7 @@ public class gunselection : MonoBehaviour {
 		
 		// Every Rect is sized from Screen.width alone, so the layout scales with width only.
 		GUI.Label(new Rect(Screen.width/4.1f,Screen.width/5,Screen.width/10,Screen.width/10 ),"$"+ costamount.ToString() ,textStyle) ;
-		GUI.Label (new Rect (Screen.width/1.225f,Screen.width / 14, Screen.width / 10, Screen.width/10), string.Empty+currentamount.ToString(), textStyle);
+		GUI.Label (new Rect (Screen.width/1.225f,Screen.width / 14, Screen.width / 10, Screen.width/10), currentamount.ToString(), textStyle);
 		
 		GUI.Box(new Rect(Screen.width/15,Screen.width/7,Screen.width/10,Screen.width/10 ),costtex ,textStyle) ; 
 		GUI.Box(new Rect(Screen.width/1.35f,Screen.width/26,Screen.width/4.5f,Screen.width/10 ),moneytex ,textStyle) ; 
