@@ -13,12 +13,12 @@ public class JCollateralDamage : MonoBehaviour {
 			
 			// Force point is lifted by the same offset as the body, keeping it at the same
 			// relative spot.
-			Vector3 force = col.contacts[0].point;
-			force.y += yOffset;	// I'm lazy
+			Vector3 forcePosition = col.contacts[0].point;
+			forcePosition.y += yOffset;	// I'm lazy
 						
 			transform.position = translate;
 			rigidbody.isKinematic = false;
-			rigidbody.AddForceAtPosition(col.relativeVelocity * forceFactor, force);
+			rigidbody.AddForceAtPosition(col.relativeVelocity * forceFactor, forcePosition);
 			rigidbody.AddForce(Vector3.up * col.relativeVelocity.magnitude);
 			
 			// Removes only this component, so later hits do not push again.
