@@ -19,7 +19,7 @@ public class ScoreManager : MonoBehaviour
 		
 	}
 	
-	void OnGui()
+	void OnGUI()
 	{
 		
 	}
